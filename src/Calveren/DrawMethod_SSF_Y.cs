@@ -23,17 +23,17 @@ namespace DrawMethod_SSF_Y
                     double SSFW1= d["SSFW1"];
                     double SSFW2 = d["SSFW2"];
                     double SSFL = d["SSFL"];
-                    double P = d["P"] * 3.141592653589793 / 180;
+                    double P = d["P"] * Math.PI / 180;
                     double W = d["W"];
-                    double W2 = d["a"] * 3.141592653589793 / 180;
+                    double W2 = d["a"] * Math.PI / 180;
                     double SSFW1_2 = SSFW1 / Math.Sin(W2);
                     double SSFW2_2 = SSFW2 / Math.Sin(W2);
                     double W1_2 = W / Math.Sin(W2);
-                    double TOL1 = SSFW1_2 + SSFW2_2 + SSFL * 0.5 * Math.Tan(1.5707963267948966 - W2);//左侧大斜边，沿着管道的长度
-                    double TOL2 = SSFW1_2 + SSFW2_2 - SSFL * 0.5 * Math.Tan(1.5707963267948966 - W2);//左侧大斜边，沿着管道的长度
+                    double TOL1 = SSFW1_2 + SSFW2_2 + SSFL * 0.5 * Math.Tan(Math.PI / 2 - W2);//左侧大斜边，沿着管道的长度
+                    double TOL2 = SSFW1_2 + SSFW2_2 - SSFL * 0.5 * Math.Tan(Math.PI / 2 - W2);//左侧大斜边，沿着管道的长度
                     //小边直线
-                    double TOL5 = W1_2 + SSFL * 0.5 * Math.Tan(1.5707963267948966 - W2);//右侧小斜边，沿着管道的长度
-                    double TOL6 = W1_2 - SSFL * 0.5 * Math.Tan(1.5707963267948966 - W2);//右侧小斜边，沿着管道的长度
+                    double TOL5 = W1_2 + SSFL * 0.5 * Math.Tan(Math.PI / 2 - W2);//右侧小斜边，沿着管道的长度
+                    double TOL6 = W1_2 - SSFL * 0.5 * Math.Tan(Math.PI / 2 - W2);//右侧小斜边，沿着管道的长度
                     //倒角
                     double angleL = P;
                     double angleR = P;
@@ -41,7 +41,7 @@ namespace DrawMethod_SSF_Y
                     double Height1 = d["x"];
                     double Height2 = d["y"];
                     double TheTa = d["z"];
-                    double BeiPianJiao = d["北偏角"] + W2 - 1.5707963267948966;
+                    double BeiPianJiao = d["北偏角"] + W2 - Math.PI / 2;
                     //构建面域
                     Point[] p1 = new Point[]
                     {
