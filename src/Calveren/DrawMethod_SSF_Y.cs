@@ -38,9 +38,9 @@ namespace DrawMethod_SSF_Y
                     double angleL = P;
                     double angleR = P;
                     //阴阳值计算部分
-                    double Height1 = d["x"];
-                    double Height2 = d["y"];
-                    double TheTa = d["z"];
+                    double X = d["x"];
+                    double Y = d["y"];
+                    double Z = d["z"];
                     double BeiPianJiao = d["北偏角"] + W2 - Math.PI / 2;
                     //构建面域
                     Point[] p1 = new Point[]
@@ -66,7 +66,7 @@ namespace DrawMethod_SSF_Y
                     CCreateObject.ObjectDelete(pline2);
                     //变换实体
                     CCreateObject.ObjectTransform_Z(solidId, BeiPianJiao);
-                    CCreateObject.ObjectMove(solidId, new Point(), new Point(Height1, Height2, TheTa));
+                    CCreateObject.ObjectMove(solidId, new Point(), new Point(X, Y, Z));
                     //设置颜色和XData
                     foreach (KeyValuePair<string, string> key in s)
                         Tools.AddXData(solidId, key.Key, key.Value);
